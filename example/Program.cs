@@ -79,7 +79,7 @@ public static class Program {
 		case Text text:
 			return " text \"" + text.text + "\"";
 		case Image image:
-			return " image " + image.sprite?.name + ", colour " + image.color;
+			return " image colour " + image.color + (image.sprite == null ? "" : ", sprite " + image.sprite.name);
 		case Animator animator:
 			string shown = " animator, last trigger " + animator.lastTrigger;
 			foreach (var pair in animator.integers) shown += ", " + pair.Key + " " + pair.Value;
