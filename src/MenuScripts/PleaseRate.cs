@@ -40,7 +40,6 @@ public class PleaseRate : MonoBehaviour {
 	public void RateGO () {
 		GameMaster.ratedAlready = 1;
 		PlayerPrefs.SetInt ("Rated", 1);
-		string url = "market://details?id=com.example.CubyCreaturesRunning";
-		Application.OpenURL(url);
+		Application.OpenURL("market://details?id=com.example.CubyCreaturesRunning");
 	}
 }

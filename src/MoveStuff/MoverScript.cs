@@ -19,8 +19,7 @@ public class MoverScript : MonoBehaviour {
 	
 
 	void Update () {
-		float newPos = WorldManager.speed*Time.deltaTime;
-		transform.position += new Vector3 (0f, 0f, newPos);
+		transform.position += new Vector3 (0f, 0f, WorldManager.speed*Time.deltaTime);
 	}
 
 	void OnTriggerEnter (Collider other) {

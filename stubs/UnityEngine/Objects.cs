@@ -72,7 +72,7 @@ namespace UnityEngine {
 
 		public T GetComponent<T> () where T : class {
 			foreach (var c in components) {
-				if (c is T) return c as T;
+				if (c is T found) return found;
 			}
 			return null;
 		}
@@ -80,7 +80,7 @@ namespace UnityEngine {
 		public T[] GetComponents<T> () where T : class {
 			var found = new List<T> ();
 			foreach (var c in components) {
-				if (c is T) found.Add (c as T);
+				if (c is T one) found.Add (one);
 			}
 			return found.ToArray ();
 		}
