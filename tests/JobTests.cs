@@ -70,7 +70,7 @@ public class JobTests {
 		gm.songToPlay = 2;
 		gm.ChangeMusic ();
 		Assert.Equal (("gameMusic2", 0.5f), (audi.clip.name, audi.volume));
-		GameMaster.isMusicOn = 1;
+		GameMaster.isMusicOff = 1;
 		Play ("wait 0.1");
 		Assert.Equal (0f, audi.volume);
 	}

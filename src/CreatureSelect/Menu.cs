@@ -233,7 +233,7 @@ public class Menu : MonoBehaviour {
 
 			CreaturePreview.doPop = true;
 
-			if (GameMaster.isSoundOn == 0) {
+			if (GameMaster.isSoundOff == 0) {
 				AudioSource.PlayClipAtPoint (buttonUnlock, Vector3.zero);
 			}
 
@@ -282,7 +282,7 @@ public class Menu : MonoBehaviour {
 				PlayerPrefs.SetInt ("crMouse", 1);
 			}
 		} else {
-			if (GameMaster.isSoundOn == 0) {
+			if (GameMaster.isSoundOff == 0) {
 				AudioSource.PlayClipAtPoint (buttonWrong, Vector3.zero);
 			}
 		}

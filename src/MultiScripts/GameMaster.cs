@@ -26,7 +26,7 @@ public class GameMaster : MonoBehaviour {
 	public int songToPlay;
 
 	public static bool stateSound,stateMusic;
-	public static int isSoundOn,isMusicOn;
+	public static int isSoundOff,isMusicOff;
 
 	AudioSource audi;
 	public float musicVolume;
@@ -86,8 +86,8 @@ public class GameMaster : MonoBehaviour {
 		score_river = PlayerPrefs.GetInt ("sRiver");
 		score_beach = PlayerPrefs.GetInt ("sBeach");
 
-		isSoundOn = PlayerPrefs.GetInt ("SoundOn");
-		isMusicOn = PlayerPrefs.GetInt ("MusicOn");
+		isSoundOff = PlayerPrefs.GetInt ("SoundOn");
+		isMusicOff = PlayerPrefs.GetInt ("MusicOn");
 
 		shadowsOn = PlayerPrefs.GetInt ("Shadow");
 
@@ -103,7 +103,7 @@ public class GameMaster : MonoBehaviour {
 	}
 
 	void Update () {
-		if (isMusicOn == 1) {
+		if (isMusicOff == 1) {
 			audi.volume = 0f;
 		} else {
 			audi.volume = musicVolume;

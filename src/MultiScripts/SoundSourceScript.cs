@@ -5,7 +5,7 @@ public class SoundSourceScript : MonoBehaviour {
 	public AudioClip cashSound;
 
 	public void SCash () {
-		if (GameMaster.isSoundOn == 0) {
+		if (GameMaster.isSoundOff == 0) {
 			AudioSource.PlayClipAtPoint (cashSound, Vector3.zero);
 		}
 	}

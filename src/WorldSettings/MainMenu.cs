@@ -111,7 +111,7 @@ public class MainMenu : MonoBehaviour {
 
 	public void Play () {
 		StartCoroutine (butPlay());
-		if (GameMaster.isSoundOn == 0) {
+		if (GameMaster.isSoundOff == 0) {
 			AudioSource.PlayClipAtPoint (buttonSound, Vector3.zero);
 		}
 	}
@@ -127,7 +127,7 @@ public class MainMenu : MonoBehaviour {
 
 	public void Credits () {
 		StartCoroutine (butCredits());
-		if (GameMaster.isSoundOn == 0) {
+		if (GameMaster.isSoundOff == 0) {
 			AudioSource.PlayClipAtPoint (buttonSound, Vector3.zero);
 		}
 	}
@@ -144,7 +144,7 @@ public class MainMenu : MonoBehaviour {
 
 	public void Options () {
 		StartCoroutine (butOptions());
-		if (GameMaster.isSoundOn == 0) {
+		if (GameMaster.isSoundOff == 0) {
 			AudioSource.PlayClipAtPoint (buttonSound, Vector3.zero);
 		}
 	}
@@ -165,7 +165,7 @@ public class MainMenu : MonoBehaviour {
 	public void WorldRiver () {
 		StartCoroutine (butWorld());
 		GameMaster.stageToLoad = 3;
-		if (GameMaster.isSoundOn == 0) {
+		if (GameMaster.isSoundOff == 0) {
 			AudioSource.PlayClipAtPoint (buttonSound, Vector3.zero);
 		}
 	}
@@ -174,7 +174,7 @@ public class MainMenu : MonoBehaviour {
 		if (umObject.stCrypt == 1) {
 			StartCoroutine (butWorld ());
 			GameMaster.stageToLoad = 4;
-			if (GameMaster.isSoundOn == 0) {
+			if (GameMaster.isSoundOff == 0) {
 				AudioSource.PlayClipAtPoint (buttonSound, Vector3.zero);
 			}
 		}
@@ -184,11 +184,11 @@ public class MainMenu : MonoBehaviour {
 				GameMaster.totalCoins -= priceCrypt;
 				PlayerPrefs.SetInt ("Coins", GameMaster.totalCoins);
 				StartCoroutine (UnlockCrypt ());
-				if (GameMaster.isSoundOn == 0) {
+				if (GameMaster.isSoundOff == 0) {
 					AudioSource.PlayClipAtPoint (buttonSound, Vector3.zero);
 				}
 			} else {
-				if (GameMaster.isSoundOn == 0) {
+				if (GameMaster.isSoundOff == 0) {
 					AudioSource.PlayClipAtPoint (buttonWrong, Vector3.zero);
 				}
 			}
@@ -196,7 +196,7 @@ public class MainMenu : MonoBehaviour {
 	}
 
 	IEnumerator UnlockCrypt () {
-		if (GameMaster.isSoundOn == 0) {
+		if (GameMaster.isSoundOff == 0) {
 			AudioSource.PlayClipAtPoint (buttonUnlock, Vector3.zero);
 		}
 
@@ -212,7 +212,7 @@ public class MainMenu : MonoBehaviour {
 		if (umObject.stBeach == 1) {
 			StartCoroutine (butWorld ());
 			GameMaster.stageToLoad = 5;
-			if (GameMaster.isSoundOn == 0) {
+			if (GameMaster.isSoundOff == 0) {
 				AudioSource.PlayClipAtPoint (buttonSound, Vector3.zero);
 			}
 		}
@@ -222,18 +222,18 @@ public class MainMenu : MonoBehaviour {
 				GameMaster.totalCoins -= priceBeach;
 				PlayerPrefs.SetInt ("Coins", GameMaster.totalCoins);
 				StartCoroutine (UnlockBeach ());
-				if (GameMaster.isSoundOn == 0) {
+				if (GameMaster.isSoundOff == 0) {
 					AudioSource.PlayClipAtPoint (buttonSound, Vector3.zero);
 				}
 			} else {
-				if (GameMaster.isSoundOn == 0) {
+				if (GameMaster.isSoundOff == 0) {
 					AudioSource.PlayClipAtPoint (buttonWrong, Vector3.zero);
 				}
 			}
 		}
 	}
 	IEnumerator UnlockBeach () {
-		if (GameMaster.isSoundOn == 0) {
+		if (GameMaster.isSoundOff == 0) {
 			AudioSource.PlayClipAtPoint (buttonUnlock, Vector3.zero);
 		}
 
@@ -257,7 +257,7 @@ public class MainMenu : MonoBehaviour {
 
 	public void backMain () {
 		StartCoroutine (butBackMain());
-		if (GameMaster.isSoundOn == 0) {
+		if (GameMaster.isSoundOff == 0) {
 			AudioSource.PlayClipAtPoint (buttonSound, Vector3.zero);
 		}
 	}
@@ -273,7 +273,7 @@ public class MainMenu : MonoBehaviour {
 
 	public void backWorld () {
 		StartCoroutine (butBackWorld());
-		if (GameMaster.isSoundOn == 0) {
+		if (GameMaster.isSoundOff == 0) {
 			AudioSource.PlayClipAtPoint (buttonSound, Vector3.zero);
 		}
 	}
@@ -289,7 +289,7 @@ public class MainMenu : MonoBehaviour {
 
 	public void backOptions () {
 		StartCoroutine (butBackOptions());
-		if (GameMaster.isSoundOn == 0) {
+		if (GameMaster.isSoundOff == 0) {
 			AudioSource.PlayClipAtPoint (buttonSound, Vector3.zero);
 		}
 	}
@@ -305,7 +305,7 @@ public class MainMenu : MonoBehaviour {
 
 	public void backCredits () {
 		StartCoroutine (butBackCredits());
-		if (GameMaster.isSoundOn == 0) {
+		if (GameMaster.isSoundOff == 0) {
 			AudioSource.PlayClipAtPoint (buttonSound, Vector3.zero);
 		}
 	}
@@ -321,7 +321,7 @@ public class MainMenu : MonoBehaviour {
 
 	public void butToStage () {
 		gmObject.ToStage ();
-		if (GameMaster.isSoundOn == 0) {
+		if (GameMaster.isSoundOff == 0) {
 			AudioSource.PlayClipAtPoint (buttonSound, Vector3.zero);
 		}
 	}
