@@ -1,4 +1,4 @@
-// One test a job of ../shared/JOBS.md, through the levels the example builds, then the rules they rest on.
+// One test for each thing a player does, through the levels the example builds, then the rules they rest on.
 using System;
 using System.IO;
 using System.Reflection;
@@ -8,11 +8,11 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-public class JobTests {
+public class GameTests {
 
 	StringWriter output = new StringWriter ();
 
-	public JobTests () {
+	public GameTests () {
 		PlayerPrefs.DeleteAll ();
 		Console.SetOut (output);
 	}
